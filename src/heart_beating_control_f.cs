@@ -130,7 +130,8 @@ public class heart_beating_control_f : MonoBehaviour {
 	
 	/// <summary>
 	/// Keeps one option at most. Example: last_option 0 and the user ticks 2, so c is 2, option 0
-	/// is cleared and 2 becomes last_option. Unticking everything leaves no text shown.
+	/// is cleared and 2 becomes last_option. A box ticked alone becomes last_option, so the box
+	/// ticked next wins after everything was unticked too. Unticking everything leaves no text shown.
 	/// </summary>
 	void get_option()
 	{
@@ -154,5 +155,7 @@ public class heart_beating_control_f : MonoBehaviour {
 			last_option = new_opt;
 			display_option[new_opt] = true;
 		}
+		else if (c == 1)
+			last_option = System.Array.IndexOf(display_option, true);
 	}
 }

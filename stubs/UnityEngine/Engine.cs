@@ -27,7 +27,6 @@ namespace UnityEngine
         public static void Load(string name)
         {
             objects.Clear();
-            drawn.Clear();
             hovered = null;
             pending = null;
             quit = false;

@@ -61,7 +61,7 @@ namespace UnityEngine
         public Collider collider;
     }
 
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+    public enum PrimitiveType { Sphere, Cube }
 
     public class AddComponentMenu : Attribute
     {

@@ -76,7 +76,11 @@ namespace UnityEngine
             set => angles = value;
         }
 
-        static float Wrap(float a) => a % 360 < 0 ? a % 360 + 360 : a % 360;
+        static float Wrap(float a)
+        {
+            a %= 360;
+            return a < 0 ? a + 360 : a;
+        }
 
         /// <summary>Turns the angles by angle degrees about the axis (exact for the axis-aligned turns the scripts make).</summary>
         public void Rotate(Vector3 axis, float angle) => angles = angles + axis * angle;

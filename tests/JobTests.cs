@@ -43,7 +43,11 @@ public class JobTests
     }
 
     // Where a part stands on the screen: the camera shows 10 world units across 768 pixels.
-    static Vector2 At(string part) => new Vector2(512 + Place(part).x * 76.8f, 384 - Place(part).y * 76.8f);
+    static Vector2 At(string part)
+    {
+        Vector3 p = Place(part);
+        return new Vector2(512 + p.x * 76.8f, 384 - p.y * 76.8f);
+    }
 
     static Vector3 Place(string name) => GameObject.Find(name).transform.position;
 

@@ -133,8 +133,9 @@ public class display_ecg : MonoBehaviour {
 		for(int i=550; i<=699; i++)
 		{
 			// Half circle centred at 624.5 with radius 74.5 (sqrt 5550.25) over 550–699, divided
-			// by 75, so the peak is about 0.99.
-			ecg[i]=Mathf.Sqrt( 55502500*0.0001f - ((i-624.5f)*(i-624.5f)) )/75.0f;
+			// by 75, so the peak is about 0.99. Abs keeps the root real at the ends, where the
+			// difference is near zero.
+			ecg[i]=Mathf.Sqrt(Mathf.Abs( 55502500*0.0001f - ((i-624.5f)*(i-624.5f)) ))/75.0f;
 		}
 		
 			

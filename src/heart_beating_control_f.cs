@@ -6,7 +6,7 @@ public class heart_beating_control_f : MonoBehaviour {
 	public int timer = 10;
 	public string str;
 	public float scale;
-	int cc;
+	int update_count;
 	string [] heart_circulation;
 	string [] cycles;
 	string [] ecg;
@@ -32,36 +32,36 @@ public class heart_beating_control_f : MonoBehaviour {
 			
 			// Frames are found by name each frame as str+0 … str+(no_of_frame-1), and every one
 			// must exist.
-			GameObject [] gh = new GameObject[no_of_frame];
+			GameObject [] frames = new GameObject[no_of_frame];
 			for (int i = 0; i < no_of_frame; i++) 
 			{
-				gh[i] = GameObject.Find (str+i);
-				gh[i].transform.localScale = new Vector3(scale,scale,scale);
+				frames[i] = GameObject.Find (str+i);
+				frames[i].transform.localScale = new Vector3(scale,scale,scale);
 				
 			}
 			// All frames share one x and y, so only depth sets which one shows. The current frame
 			// goes to z -2 and the rest to z 1.
-			int inow = counter % no_of_frame;
-			float xx = 0;
-			float yy = 1;
+			int current_frame = counter % no_of_frame;
+			float frame_x = 0;
+			float frame_y = 1;
 
 	 		for (int i = 0; i < no_of_frame; i++) 
 			{
 				
-				if (i==inow)
-					gh[i].transform.position = new Vector3(xx,yy, -2f);
+				if (i==current_frame)
+					frames[i].transform.position = new Vector3(frame_x,frame_y, -2f);
 				else 
-					gh[i].transform.position = new Vector3(xx,yy, 1f);
+					frames[i].transform.position = new Vector3(frame_x,frame_y, 1f);
 				
 			}
 			
-			// The frame advances once every timer updates. With timer 0 or below, cc never equals
-			// it and the animation stops on one frame.
-			cc ++;
-			if (cc == timer)
+			// The frame advances once every timer updates. With timer 0 or below, update_count never
+			// equals it and the animation stops on one frame.
+			update_count ++;
+			if (update_count == timer)
 			{
 				counter ++;
-				cc = 0 ;
+				update_count = 0 ;
 			}
 		}
 	}
@@ -113,9 +113,9 @@ public class heart_beating_control_f : MonoBehaviour {
 	{ 
 		var textAssets = (TextAsset) Resources.Load(file_name) ;
 
-		string dd = textAssets.text ;
+		string text = textAssets.text ;
 		char [] delimiterChars = {'#'};
-		string [] datafield = dd.Split (delimiterChars);
+		string [] datafield = text.Split (delimiterChars);
 		return datafield;
 	
 	}

@@ -9,7 +9,7 @@ public class display_ecg : MonoBehaviour {
 	int buffer_size;
 	Vector3 last_point;
 	Vector3 current_point;
-	GameObject pnt;
+	GameObject cursor;
 	int counter_ecg;
 	int timer_ecg;
 	bool start_plot;
@@ -20,8 +20,8 @@ public class display_ecg : MonoBehaviour {
 		buffer_size = 900;
 		ecg = new float [buffer_size];
 		get_ecg ();
-		pnt = GameObject.Find ("point_cube");
-		pnt.renderer.material.color = Color.cyan;
+		cursor = GameObject.Find ("point_cube");
+		cursor.renderer.material.color = Color.cyan;
 		counter_ecg = 0;
 		timer_ecg = 5;
 	
@@ -30,7 +30,7 @@ public class display_ecg : MonoBehaviour {
 		// Twice the buffer so two beats are drawn, the second by repeating samples through i %
 		// buffer_size. Slot 0 is taken from the scene and the rest are created.
 		obj_pnt = new GameObject [buffer_size *2 ];
-		obj_pnt [0] = GameObject.Find ("obj_pnt_"+0);
+		obj_pnt [0] = GameObject.Find ("obj_pnt_0");
 		obj_pnt [0].renderer.material.color = Color.cyan; 
 		
 		float uni_scale = 0.75f / 2f;
@@ -57,7 +57,7 @@ public class display_ecg : MonoBehaviour {
 		current_y = obj_pnt [counter_ecg % (buffer_size*2)].transform.position.y ;
 		current_x = obj_pnt [counter_ecg % (buffer_size*2)].transform.position.x ;
 		// A z of -0.1 sets the cursor apart from the trace, which sits at z 0.
-		pnt.transform.position = new Vector3(current_x,current_y,-0.1f);
+		cursor.transform.position = new Vector3(current_x,current_y,-0.1f);
 		
 		counter_ecg += no_to_move;
 	}

@@ -106,10 +106,9 @@ public class mouse_on_anatomy : MonoBehaviour {
 	
 		if (mouse_over)
 		{
-			Vector3 mp = Input.mousePosition;
 			// Indexed by object number, so part_name needs at least as many entries as
 			// object_name.
-			GUI.Box (new Rect(mp.x,Input.mousePosition.y,200,40), "The highlighted part is "+txt_name[on_object_no]);
+			GUI.Box (new Rect(Input.mousePosition.x,Input.mousePosition.y,200,40), "The highlighted part is "+txt_name[on_object_no]);
 		}
 		
 		if (display_restart) 
@@ -145,9 +144,9 @@ public class mouse_on_anatomy : MonoBehaviour {
 	{ 
 		var textAssets = (TextAsset) Resources.Load(file_name) ;
 
-		string dd = textAssets.text ;
+		string text = textAssets.text ;
 		char [] delimiterChars = {'#'};
-		string [] datafield = dd.Split (delimiterChars);
+		string [] datafield = text.Split (delimiterChars);
 		return datafield;
 	}
 	

@@ -140,8 +140,7 @@ public class quiz : MonoBehaviour
 	{
 		if (!is_in_question & mouse_over)
 		{
-			Vector3 mouse_pos = Input.mousePosition;
-			GUI.Box (new Rect (mouse_pos.x, Input.mousePosition.y , 200, 40), "The highlighted part is " + txt_name[on_object_no]);
+			GUI.Box (new Rect (Input.mousePosition.x, Input.mousePosition.y , 200, 40), "The highlighted part is " + txt_name[on_object_no]);
 		}
 		
 		if (!is_in_question)

@@ -16,8 +16,8 @@ public class quiz : MonoBehaviour
 	private string [] all_object; // record all the object name
 	private Vector3 [] all_original_pos; // record the position of all objects before they explode
 
-	private float xx = 0.675f * Screen.width;
-	private float yy = 0.225f * Screen.height;
+	private float question_x = 0.675f * Screen.width;
+	private float question_y = 0.225f * Screen.height;
 	private float x_width = 150f;// GUI rectangle for the question
 	private float y_height = 150f;// GUI rectangle for the question
 	private float answer_height = 20f;// GUI rectangle for the answer
@@ -171,7 +171,7 @@ public class quiz : MonoBehaviour
 			{
 				if (selected_answer != -1)
 				{
-					if (GUI.Button (new Rect (xx, yy + y_height + 6 * answer_height, x_width + 30, 30), "Click to submit the answer."))
+					if (GUI.Button (new Rect (question_x, question_y + y_height + 6 * answer_height, x_width + 30, 30), "Click to submit the answer."))
 					{
 						answer_confirmed = true;
 						submitted_answer = selected_answer;
@@ -190,14 +190,14 @@ public class quiz : MonoBehaviour
 				}
 				else
 				{
-					  GUI.Button (new Rect (xx, yy + y_height + 6 * answer_height, x_width + 30, 30), "Select the answer.");
+					  GUI.Button (new Rect (question_x, question_y + y_height + 6 * answer_height, x_width + 30, 30), "Select the answer.");
 				}
 				
 			}
 			
 			if (answer_confirmed )
 			{
-				if (GUI.Button (new Rect (xx, yy + y_height + 6 * answer_height, x_width + 30, 30), "Click to select next question"))
+				if (GUI.Button (new Rect (question_x, question_y + y_height + 6 * answer_height, x_width + 30, 30), "Click to select next question"))
 				{
 					is_in_question = false;
 					answer_confirmed = false;
@@ -222,8 +222,8 @@ public class quiz : MonoBehaviour
 	/// </summary>
 	public string[]  read_txt_file (string file_name)
 	{
-		TextAsset tr_file = Resources.Load (file_name) as TextAsset;
-		string str = tr_file.text;
+		TextAsset text_asset = Resources.Load (file_name) as TextAsset;
+		string str = text_asset.text;
 		char[] delimiterChars = {'#'};
 		string[] arr_str = str.Split (delimiterChars);
 		return arr_str;
@@ -251,7 +251,7 @@ public class quiz : MonoBehaviour
 	{
 		if (!answer_confirmed)
 		{
-			GUI.Label (new Rect (xx, yy, x_width, y_height), "<color=black>QUESTION:\n" + str_question[clicked_object_no].Trim() + "</color>");
+			GUI.Label (new Rect (question_x, question_y, x_width, y_height), "<color=black>QUESTION:\n" + str_question[clicked_object_no].Trim() + "</color>");
 			for (int i = 0; i < 4; i++) // each answer
 			{
 				GUI.contentColor = Color.black;
@@ -261,7 +261,7 @@ public class quiz : MonoBehaviour
 				}
 				// Options for a question sit at entries clicked_object_no*5 to +3; entry +4 is the
 				// key and is skipped.
-				answer [i] = GUI.Toggle (new Rect (xx, yy + y_height + (i + 1) * answer_height, x_width, answer_height), answer [i], " " + (char)(65 + i) + ". " + str_answer [clicked_object_no * 5 + i].Trim ());		
+				answer [i] = GUI.Toggle (new Rect (question_x, question_y + y_height + (i + 1) * answer_height, x_width, answer_height), answer [i], " " + (char)(65 + i) + ". " + str_answer [clicked_object_no * 5 + i].Trim ());		
 				GUI.contentColor = Color.black;
 			}
 		}
@@ -269,7 +269,7 @@ public class quiz : MonoBehaviour
 		if (answer_confirmed)
 		{
 			GUI.contentColor = Color.black;
-			GUI.Label (new Rect (xx, yy, x_width, y_height), str_question[clicked_object_no].Trim() + "\n<color=blue><b>blue</b></color> is the correct answer " + "\n<color=red><b>red</b></color> is the submitted answer");
+			GUI.Label (new Rect (question_x, question_y, x_width, y_height), str_question[clicked_object_no].Trim() + "\n<color=blue><b>blue</b></color> is the correct answer " + "\n<color=red><b>red</b></color> is the submitted answer");
 			
 			for (int i = 0; i < 4; i++) // each answer
 			{
@@ -282,7 +282,7 @@ public class quiz : MonoBehaviour
 				{
 					GUI.contentColor = Color.blue;
 				}
-				GUI.Toggle (new Rect (xx, yy + y_height + (i + 1) * answer_height, x_width, answer_height), answer [i], "  " + (char)(65 + i) + ". " + str_answer [clicked_object_no * 5 + i].Trim ());				GUI.contentColor = Color.black;
+				GUI.Toggle (new Rect (question_x, question_y + y_height + (i + 1) * answer_height, x_width, answer_height), answer [i], "  " + (char)(65 + i) + ". " + str_answer [clicked_object_no * 5 + i].Trim ());				GUI.contentColor = Color.black;
 			}
 		}
 		
@@ -291,7 +291,7 @@ public class quiz : MonoBehaviour
 	private int  get_answer ()
 	{
 		// With nothing chosen yet, the last ticked toggle becomes the selection.
-		int  selected_ = selected_answer;
+		int  selection = selected_answer;
 		
 		if (selected_answer == -1)
 		{
@@ -299,7 +299,7 @@ public class quiz : MonoBehaviour
 			{
 				if (answer [i])
 				{
-					selected_ = i;
+					selection = i;
 				}
 			}
 		}
@@ -322,25 +322,25 @@ public class quiz : MonoBehaviour
 					// When a second toggle is on, the newly ticked one replaces the old selection.
 					if (answer [i] && !(selected_answer == i))
 					{
-						selected_ = i;
+						selection = i;
 					}
 				}	
 			}
 			
-            Debug.Log("seleted is " + selected_);
+            Debug.Log("seleted is " + selection);
             answer[selected_answer ] = false;
-			answer [selected_] = true;
+			answer [selection] = true;
 			
 			// The student unticked the selected answer, so the selection is cleared and the submit
 			// button reverts to its prompt.
 			if (how_many_answer == 1)
 			{
 				answer[selected_answer ] = false; 
-				selected_ = -1;
+				selection = -1;
 			}
 		}
 
-		return selected_;
+		return selection;
 	}
 	
 	
